@@ -1,4 +1,3 @@
-using Veldavio;
 using Newtonsoft.Json;
 using System;
 
