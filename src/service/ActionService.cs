@@ -71,7 +71,8 @@ namespace resource_catcher_2020.service
                     //lprc->left behavior (LVIR_BOUNDS, LVIR_ICON, LVIR_LABEL)
                     //When the call is returned Vaule  with lprc->left, lprc->top as left, top
                     //          lprc->right, lprc->bottom as right, bottom
-                    int result = SendMessage(Runtime.listView.Handle, 0x1038, item.Index, ref subItemRet);
+                    subItemRet.left = item.SubItems[i].Bounds.Left;
+                    subItemRet.right = item.SubItems[i].Bounds.Right;
                     if (pt.X < subItemRet.left)
                     {
                         subItem = item.SubItems[0];
