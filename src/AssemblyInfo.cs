@@ -36,3 +36,4 @@ using System.Windows.Forms;
 // [assembly: AssemblyVersion("1.0.*")]
 [assembly: AssemblyVersion("1.0.0.0")]
 [assembly: AssemblyFileVersion("1.0.0.0")]
+[assembly: InternalsVisibleTo("resource-catcher-2020.Tests")]

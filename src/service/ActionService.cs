@@ -97,6 +97,22 @@ namespace resource_catcher_2020.service
             return ret;
         }
 
+        /// <summary>
+        /// 用文件管理器打开目录（Mono 下 Process.Start(目录) 会失败，改用 xdg-open）
+        /// </summary>
+        /// <param name="dir"></param>
+        private static void openFolder(string dir)
+        {
+            if (Environment.OSVersion.Platform == PlatformID.Unix)
+            {
+                Process.Start("xdg-open", dir);
+            }
+            else
+            {
+                Process.Start(dir);
+            }
+        }
+
         private static Resource getCurrentResource()
         {
             ListViewItem lvitem = getCurrentListViewItem();
@@ -386,9 +402,9 @@ namespace resource_catcher_2020.service
             }
             string s = null;
             IDataObject objCopy = Clipboard.GetDataObject();
-            if (objCopy.GetDataPresent(DataFormats.StringFormat))
+            if (objCopy.GetDataPresent(DataFormats.UnicodeText))
             {
-                s = objCopy.GetData(DataFormats.StringFormat).ToString();
+                s = objCopy.GetData(DataFormats.UnicodeText).ToString();
             }
             Resource r = getCurrentResource();
             if (r != null)
@@ -566,7 +582,7 @@ namespace resource_catcher_2020.service
             string appData = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData);
             string sep = Path.DirectorySeparatorChar.ToString();
             string dir = appData + sep + Config.Name + sep;
-            Process.Start(dir);
+            openFolder(dir);
         }
 
 
@@ -791,14 +807,14 @@ namespace resource_catcher_2020.service
             string appData = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData);
             string sep = Path.DirectorySeparatorChar.ToString();
             string dir = appData + sep + Config.Name + sep + "debug";
-            Process.Start(dir);
+            openFolder(dir);
         }
 
         public static void openLocalPath()
         {
             if (Runtime.localPath != "")
             {
-                Process.Start(Runtime.localPath);
+                openFolder(Runtime.localPath);
             }
             else
             {
