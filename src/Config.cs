@@ -12,7 +12,7 @@ namespace resource_catcher_2020
         public static string ShowFields = "_status,id,source,refpage,title,sectitle,paratitle,lessonnumber,resourceno,doctype,filetype,filename,subtitle,haspublished,author,localpath";
 
         public static string ApiUrl = System.Environment.GetEnvironmentVariable("ApiUrl") ?? "http://203.0.113.10:51059";
-        public static string PwdLoginUrl = System.Environment.GetEnvironmentVariable("PwdLoginUrl") ?? "http://passport.example/api/login/pw";
-        public static string LoginTokenUrl = System.Environment.GetEnvironmentVariable("LoginTokenUrl") ?? "http://passport.example/oauth2/userinfo";
+        public static string PwdLoginUrl = System.Environment.GetEnvironmentVariable("PwdLoginUrl") ?? "https://passport.example/api/login/pw";
+        public static string LoginTokenUrl = System.Environment.GetEnvironmentVariable("LoginTokenUrl") ?? "https://passport.example/oauth2/userinfo";
     }
 }

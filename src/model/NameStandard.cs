@@ -137,7 +137,7 @@ namespace resource_catcher_2020.model
                     var tSum = 0; //text的个数
                     x.ForEach(y =>
                     {
-                        string extension = System.IO.Path.GetExtension(y.filename);
+                        string extension = System.IO.Path.GetExtension(y.filename.ToLower());
                         if (videoList.Contains(extension)) vSum++;
                         else tSum++;
                     });
@@ -176,7 +176,7 @@ namespace resource_catcher_2020.model
                     if (srtSum == 1)
                     {
                         var tl = new List<ThreeName>();
-                        var video = x.FirstOrDefault(z => videoList.Contains(System.IO.Path.GetExtension(z.filename)));
+                        var video = x.FirstOrDefault(z => videoList.Contains(System.IO.Path.GetExtension(z.filename.ToLower())));
                         if (video != null) tl.Add(video);
                         var srt = x.FirstOrDefault(z => System.IO.Path.GetExtension(z.filename) == srtStr);
                         if (srt != null) tl.Add(srt);
@@ -194,8 +194,8 @@ namespace resource_catcher_2020.model
                     //排列eng.srt 在 video之上
                     dowithList.ForEach(x =>
                     {
-                        var video = x.FirstOrDefault(y => videoList.Contains(System.IO.Path.GetExtension(y.filename)));
-                        var srt = x.FirstOrDefault(y => !videoList.Contains(System.IO.Path.GetExtension(y.filename)));
+                        var video = x.FirstOrDefault(y => videoList.Contains(System.IO.Path.GetExtension(y.filename.ToLower())));
+                        var srt = x.FirstOrDefault(y => !videoList.Contains(System.IO.Path.GetExtension(y.filename.ToLower())));
                         if (video != null && srt != null)
                         {
                             srt.filename = video.filename + engSurfixStr;

@@ -382,11 +382,7 @@ namespace resource_catcher_2020.service
                 return;
             }
             string s = item.SubItems[Runtime.col].Text;
-            IDataObject objCopy = Clipboard.GetDataObject();
-            if (objCopy.GetDataPresent(DataFormats.Text))
-            {
-                Clipboard.SetData(DataFormats.Text, s);
-            }
+            Clipboard.SetData(DataFormats.Text, s);
         }
 
         public static void paste(MouseEventArgs e)
@@ -402,7 +398,7 @@ namespace resource_catcher_2020.service
             }
             string s = null;
             IDataObject objCopy = Clipboard.GetDataObject();
-            if (objCopy.GetDataPresent(DataFormats.UnicodeText))
+            if (objCopy != null && objCopy.GetDataPresent(DataFormats.UnicodeText))
             {
                 s = objCopy.GetData(DataFormats.UnicodeText).ToString();
             }
@@ -535,7 +531,7 @@ namespace resource_catcher_2020.service
                         else
                         {
                             r._status = "无";
-                            FormService.refresh(r);
+                            Runtime.listView.BeginInvoke(new Action(() => FormService.refresh(r)));
                         }
                     }
                     mre.Set();
@@ -661,7 +657,7 @@ namespace resource_catcher_2020.service
         public static void resave()
         {
             Resource r = getCurrentResource();
-            Flow.updateResource(r);
+            if (r != null) Flow.updateResource(r);
         }
 
         public static void charTrim()

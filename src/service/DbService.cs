@@ -92,7 +92,7 @@ namespace resource_catcher_2020.service
             {
                 Console.WriteLine(ex.Message);
             }
-            return new List<Resource>();
+            return null;
         }
 
     }

@@ -94,9 +94,9 @@ namespace resource_catcher_2020.service
                 res._status = "改";
                 FormService.refresh(res);
 
-                DbService.updateResource(res);
+                var ref1 = DbService.updateResource(res);
 
-                res._status = "存";
+                res._status = ref1 != null && ref1.success ? "存" : "错";
                 FormService.refresh(res);
             }
             catch (System.Exception ex)
@@ -155,7 +155,7 @@ namespace resource_catcher_2020.service
                 }
             }
 
-            FormService.msg("导入所有资源成功");
+            FormService.msg(data != null ? "导入所有资源成功" : "导入资源失败");
 
             FormService.count();
 

@@ -77,7 +77,7 @@ namespace resource_catcher_2020.util
 
                 if (mc.Count == 1)
                 {
-                    var comment = regex.Replace(html.Substring(html.ToLower().IndexOf("<html>")), "").Trim().Replace("&amp;", "&");
+                    var comment = regex.Replace(html.Substring(html.ToLower().IndexOf("<html")), "").Trim().Replace("&amp;", "&");
                     //这一段比较特殊，因为单条链接的可能更有很多html格式的内容，干脆直接把所有的内容都拿出来，作为备注
                     var mm = mc[0];
                     var r = new Resource(comment, mm.Groups["Link"].Value.Replace("&amp;", "&"), source);
@@ -109,7 +109,7 @@ namespace resource_catcher_2020.util
         /// <returns></returns>
         public static string getRno()
         {
-            var clip = Clipboard.GetData(DataFormats.Text).ToString();
+            var clip = Clipboard.GetData(DataFormats.Text)?.ToString() ?? "";
 
             return clip.Trim();
         }

@@ -96,7 +96,7 @@ namespace resource_catcher_2020.util
                     {
                         if (cline.Contains("="))
                         {
-                            var cfield = cline.Substring(0, cline.IndexOf("="));
+                            var cfield = cline.Substring(0, cline.IndexOf("=")).Trim();
                             var cvalue = cline.Substring(cline.IndexOf("=") + 1).Trim();
                             if (StringExtension.IsNotEmpty(cfield) && StringExtension.IsNotEmpty(cvalue))
                             {
@@ -106,7 +106,7 @@ namespace resource_catcher_2020.util
                     }
 
                     request.CookieContainer = new CookieContainer();
-                    request.CookieContainer.Add(cookies);
+                    request.CookieContainer.Add(new Uri(url), cookies);
                 }
 
                 using (HttpWebResponse response = request.GetResponse() as HttpWebResponse)

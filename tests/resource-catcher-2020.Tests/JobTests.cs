@@ -103,6 +103,24 @@ namespace resource_catcher_2020.Tests
                 ActionService.openLast();
                 Assert.Equal(rno, Runtime.rno);
                 Assert.Single(Runtime.listView.Items);
+
+                //剪贴板是空的
+                Clipboard.Clear();
+                ActionService.openClipboard();
+                Assert.Equal("", Runtime.rno);
+
+                //服务器不可用：不能说导入成功
+                var api = Config.ApiUrl;
+                Config.ApiUrl = "http://127.0.0.1:1";
+                try
+                {
+                    ActionService.reOpen();
+                }
+                finally
+                {
+                    Config.ApiUrl = api;
+                }
+                Assert.Equal("导入资源失败", Runtime.lbMsg.Text);
             });
         }
 
@@ -171,6 +189,13 @@ namespace resource_catcher_2020.Tests
                 ActionService.paste(App.Click(1, "author", MouseButtons.Middle));
                 Assert.Equal("中文作者", App.Saved()[1].author);
 
+                //剪贴板是空的：粘贴不出错，复制照样复制
+                Clipboard.Clear();
+                ActionService.paste(null);
+                App.Click(1, "source");
+                ActionService.copy();
+                Assert.Equal("http://a/2", Clipboard.GetText());
+
                 ActionService.selectAll();
                 Assert.Equal(2, Runtime.listView.SelectedItems.Count);
             });
@@ -199,6 +224,14 @@ namespace resource_catcher_2020.Tests
                 FormService.getAllResources()[0].description = "说明";
                 ActionService.resave();
                 Assert.Equal("说明", App.Saved()[0].description);
+
+                //服务器上已经没有这条：标为出错
+                var gone = FormService.getAllResources()[0];
+                DbService.deleteResource(gone);
+                ActionService.resave();
+                Assert.Equal("错", gone._status);
+                Runtime.row = -1;
+                ActionService.resave();
             });
         }
 
@@ -267,17 +300,26 @@ namespace resource_catcher_2020.Tests
         {
             App.Run(() =>
             {
-                App.Course("http://a/v.MP4", "http://a/page.html", App.Serve("application/pdf"));
+                App.Course("http://a/v.MP4", "http://a/page.html", App.Serve("application/pdf"), "http://127.0.0.1:1/x");
                 App.Select(0);
                 App.Answer(f => App.Fill(f, "cbFileType", "flv"));
                 ActionService.genFilename();
                 var generated = App.Saved()[0].filename;
                 Assert.Matches(@"^\d{12}\d+[0-9a-f]{2}\d+\.flv$", generated);
 
-                App.Select(0, 1, 2);
-                ActionService.guessFileType();
+                App.Select(0, 1, 2, 3);
+                Control.CheckForIllegalCrossThreadCalls = true;
+                try
+                {
+                    ActionService.guessFileType();
+                }
+                finally
+                {
+                    Control.CheckForIllegalCrossThreadCalls = false;
+                }
+                Assert.Equal("无", FormService.getAllResources()[3]._status);
                 var saved = App.Saved();
-                Assert.Equal(new[] { "mp4", "html", "pdf" }, saved.Select(r => r.filetype));
+                Assert.Equal(new[] { "mp4", "html", "pdf", null }, saved.Select(r => r.filetype));
                 Assert.Equal(Path.ChangeExtension(generated, "mp4"), saved[0].filename);
                 Assert.EndsWith(".html", saved[1].filename);
                 Assert.EndsWith(".pdf", saved[2].filename);
@@ -316,7 +358,7 @@ namespace resource_catcher_2020.Tests
             App.Run(() =>
             {
                 var rs = App.Course("http://a/v1", "http://a/s1", "http://a/v2", "http://a/s2");
-                Set(rs[0], "v1.mp4", "VI", "A");
+                Set(rs[0], "v1.MP4", "VI", "A");
                 Set(rs[1], "s1.srt", "SU", "A");
                 Set(rs[2], "v2.flv", "VI", "B");
                 Set(rs[3], "s2.srt", "SU", "B");
@@ -325,7 +367,7 @@ namespace resource_catcher_2020.Tests
                 ActionService.assignSRT();
                 var saved = App.Saved();
                 Assert.Equal(new[] { 1, 0, 1, 0 }, saved.Select(r => r.subtitle));
-                Assert.Equal("v1.mp4.eng.srt", saved[1].filename);
+                Assert.Equal("v1.MP4.eng.srt", saved[1].filename);
                 Assert.Equal("v2.flv.eng.srt", saved[3].filename);
             });
         }

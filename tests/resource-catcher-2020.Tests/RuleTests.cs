@@ -53,6 +53,7 @@ namespace resource_catcher_2020.Tests
         public void GuessFile_FromWeb_HtmlOrNothing()
         {
             Assert.Equal("html", GuessFile.GuessFileTypeFromWeb(App.Serve("text/html"), "", "test"));
+            Assert.Equal("pdf", GuessFile.GuessFileTypeFromWeb(App.Serve("application/pdf"), "a=1; b=2"));
             Assert.Equal("", GuessFile.GuessFileTypeFromWeb("http://127.0.0.1:1/refused"));
             Assert.Equal("", GuessFile.GuessFileTypeFromWeb(""));
         }
@@ -130,6 +131,8 @@ namespace resource_catcher_2020.Tests
                 Assert.Equal("http://a/1?x=1&y=2", r.source);
                 Assert.Equal("第一 讲", r.title);
                 Assert.Equal("http://page/", r.refpage);
+                var attr = new DataObject(DataFormats.Html, head + "<html lang=\"zh\"><a href=\"http://a/1\">一</a></html>");
+                Assert.Equal("一", ClipBoardUtil.getLinks(Drag(attr)).Single().title);
 
                 var many = new DataObject(DataFormats.Html, head + "<html><a href='http://a/1'>一</a> <A HREF=\"http://a/2\" target=_blank><i>二</i></A></html>");
                 var rs = ClipBoardUtil.getLinks(Drag(many));
