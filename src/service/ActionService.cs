@@ -873,11 +873,11 @@ namespace resource_catcher_2020.service
         {
             if (dir == "up")
             {
-                Flow.changFontSize(1);
+                Flow.changeFontSize(1);
             }
             else
             {
-                Flow.changFontSize(-1);
+                Flow.changeFontSize(-1);
             }
         }
 

@@ -31,10 +31,10 @@ namespace resource_catcher_2020.service
         public static NewResourceResult newResource(string title, string source, string refpage)
         {
             var all = FormService.getAllResources();
-            foreach (var ref1 in all)
+            foreach (var res in all)
             {
                 //不允许重复，已经存在了，则不添加了
-                if (source.ToLower().Trim() == ref1.source.ToLower().Trim())
+                if (source.ToLower().Trim() == res.source.ToLower().Trim())
                 {
                     var result = new NewResourceResult
                     {
@@ -52,14 +52,14 @@ namespace resource_catcher_2020.service
             FormService.add(resource);
 
             //保存到服务器，存储1次
-            var ref2 = DbService.newResourceSave(resource);
+            var saveResult = DbService.newResourceSave(resource);
 
-            if (ref2 != null && ref2.success)
+            if (saveResult != null && saveResult.success)
             {
                 resource._status = "存";
-                if (ref2.insertId > 0)
+                if (saveResult.insertId > 0)
                 {
-                    resource.id = ref2.insertId;
+                    resource.id = saveResult.insertId;
                 }
             }
             else
@@ -94,9 +94,9 @@ namespace resource_catcher_2020.service
                 res._status = "改";
                 FormService.refresh(res);
 
-                var ref1 = DbService.updateResource(res);
+                var saveResult = DbService.updateResource(res);
 
-                res._status = ref1 != null && ref1.success ? "存" : "错";
+                res._status = saveResult != null && saveResult.success ? "存" : "错";
                 FormService.refresh(res);
             }
             catch (System.Exception ex)
@@ -149,9 +149,9 @@ namespace resource_catcher_2020.service
 
             if (data != null && data.Count > 0)
             {
-                foreach (var ref1 in data)
+                foreach (var res in data)
                 {
-                    FormService.add(ref1);
+                    FormService.add(res);
                 }
             }
 
@@ -191,8 +191,8 @@ namespace resource_catcher_2020.service
 
                 if (newname == "") continue;
 
-                var ref1 = FileOperate.copy(source, newname);
-                if (ref1)
+                var copied = FileOperate.copy(source, newname);
+                if (copied)
                 {
                     res.localpath = newname;
                     //保存到服务器
@@ -216,11 +216,11 @@ namespace resource_catcher_2020.service
         /// 改变表格字体的尺寸
         /// </summary>
         /// <param name="size"></param>
-        public static void changFontSize(int size)
+        public static void changeFontSize(int size)
         {
             var currSize = Runtime.listView.Font.Size;
             currSize = currSize + size;
-            Font ft = new Font("宋体", currSize * 1);
+            Font ft = new Font("宋体", currSize);
             Runtime.listView.Font = ft;
             PresetService.writeFontSize((int)currSize);
         }
@@ -233,8 +233,8 @@ namespace resource_catcher_2020.service
             var size = PresetService.readFontSize();
             if (size > 0)
             {
-                var ref1 = new Font("宋体", size * 1);
-                Runtime.listView.Font = ref1;
+                var ft = new Font("宋体", size);
+                Runtime.listView.Font = ft;
             }
         }
 
