@@ -17,7 +17,6 @@ using ThunderAgentLib;
 using System.Drawing;
 using System.Diagnostics;
 using System.IO;
-using resource_catcher_2020.service;
 
 namespace resource_catcher_2020.service
 {
@@ -56,7 +55,7 @@ namespace resource_catcher_2020.service
             {
                 for (int i = 1; i <= item.SubItems.Count - 1; i++)
                 {
-                    subItem = item.SubItems[i] as ListViewItem.ListViewSubItem;
+                    subItem = item.SubItems[i];
                     //Declare the rect that will hold the bounding rectangle of the subitem. 
                     subItemRet = new RECT();
                     subItemRet.top = i;
@@ -123,8 +122,7 @@ namespace resource_catcher_2020.service
                 {
                     return null;
                 }
-                Resource currentResource = tag as Resource;
-                return currentResource;
+                return tag as Resource;
             }
             else
                 return null;
@@ -160,8 +158,7 @@ namespace resource_catcher_2020.service
 
         public static void CatchClick(MouseEventArgs e)
         {
-            ListViewItem item = null;
-            item = Runtime.listView.GetItemAt(e.X, e.Y);
+            ListViewItem item = Runtime.listView.GetItemAt(e.X, e.Y);
             if (item == null)
             {
                 if (Runtime.listView.SelectedItems.Count > 0)
@@ -189,7 +186,7 @@ namespace resource_catcher_2020.service
                 {
                     return;
                 }
-                int col = GetListViewSubItem(new System.Drawing.Point(e.X, e.Y));
+                int col = GetListViewSubItem(new Point(e.X, e.Y));
                 if (col > -1)
                 {
                     Runtime.col = col;
@@ -471,7 +468,6 @@ namespace resource_catcher_2020.service
 
         internal static void guessFileType()
         {
-            int batchSize = 0;
             Queue<Resource> lazyQueue = new Queue<Resource>();
             List<Resource> lazy = new List<Resource>();
             List<Resource> li = FormService.getSelectedResource();
@@ -594,11 +590,11 @@ namespace resource_catcher_2020.service
                 frmEditWhole frm = new frmEditWhole(colName, oldValue, fontSize);
                 if (frm.ShowDialog() == DialogResult.OK)
                 {
-                    string oldv = frm.NewValue.Trim();
+                    string newv = frm.NewValue.Trim();
                     foreach (ListViewItem item in Runtime.listView.SelectedItems)
                     {
                         Resource r2 = item.Tag as Resource;
-                        r2.SetValue(colName, oldv);
+                        r2.SetValue(colName, newv);
                         Flow.updateResource(r2);
                     }
                 }
@@ -616,7 +612,6 @@ namespace resource_catcher_2020.service
                 Single fontSize = Runtime.listView.Font.Size;
                 string colname = getColumnName();
                 frmEditPart frm = new frmEditPart(colname, Runtime.listView, fontSize);
-                List<ListViewItem> relist = new List<ListViewItem>();
                 if (frm.ShowDialog() == DialogResult.OK)
                 {
                     foreach (ListViewItem item in Runtime.listView.SelectedItems)
@@ -663,11 +658,9 @@ namespace resource_catcher_2020.service
         public static void charTrim()
         {
             ListView.SelectedListViewItemCollection items = Runtime.listView.SelectedItems;
-            int col = Runtime.col;
             string colname = getColumnName();
             for (int i = 0; i < items.Count; i++)
             {
-                ListViewItem item = items[i];
                 Resource r = items[i].Tag as Resource;
                 string s = r.GetValue(colname, true).ToString();
                 string s2 = s.TrimEnd(new char[] { '.', ';', ',', ' ', '\t', '\r' });
@@ -688,7 +681,7 @@ namespace resource_catcher_2020.service
             {
                 ListViewItem item = items[i];
                 Resource r = items[i].Tag as Resource;
-                string s = item.SubItems[col].Text; ;
+                string s = item.SubItems[col].Text;
                 string s2 = s;
                 s = s.Replace("，", ",");
                 s = s.Replace("；", ";");
@@ -737,7 +730,6 @@ namespace resource_catcher_2020.service
         public static void titleChange(string from, string to)
         {
             ListView.SelectedListViewItemCollection items = Runtime.listView.SelectedItems;
-            string colname = getColumnName();
             for (int i = 0; i < items.Count; i++)
             {
                 ListViewItem item = items[i];
@@ -759,7 +751,6 @@ namespace resource_catcher_2020.service
         public static void docChange(string doctype)
         {
             ListView.SelectedListViewItemCollection items = Runtime.listView.SelectedItems;
-            string colname = getColumnName();
             for (int i = 0; i < items.Count; i++)
             {
                 ListViewItem item = items[i];
