@@ -17,7 +17,7 @@ namespace resource_catcher_2020.model
         public static string subtitleStr = "subtitle";
 
         public static string srtStr = ".srt";
-        public static string engSurfixStr = ".eng.srt";
+        public static string engSuffixStr = ".eng.srt";
         public Action<List<string>> idColorCallback;
 
         public List<ThreeName> namesList { get; set; }
@@ -55,7 +55,7 @@ namespace resource_catcher_2020.model
                             {
                                 var videoTab = videoTabs[0]; //找到视频tab
                                 var filename = videoTab.filename;
-                                var engSrtFilename = filename + engSurfixStr;
+                                var engSrtFilename = filename + engSuffixStr;
                                 var textTab = textTabs[0];
                                 //信任 textTabs里的tab就一定是文本， 不是的话就是用户自己添加用来使用添加的功能的。
                                 if (textTab != null)
@@ -115,9 +115,8 @@ namespace resource_catcher_2020.model
                 foreach (var item in g)
                 {
                     var tl = new List<ThreeName>();
-                    foreach (var ttt in item)
+                    foreach (var ts in item)
                     {
-                        var ts = ttt as ThreeName;
                         if (ts != null) tl.Add(ts);
                     }
                     gList.Add(tl);
@@ -198,7 +197,7 @@ namespace resource_catcher_2020.model
                         var srt = x.FirstOrDefault(y => !videoList.Contains(System.IO.Path.GetExtension(y.filename.ToLower())));
                         if (video != null && srt != null)
                         {
-                            srt.filename = video.filename + engSurfixStr;
+                            srt.filename = video.filename + engSuffixStr;
                             video.subtitle = 1;
                             list.AddRange(new List<ThreeName> { srt, video });
                         }
@@ -214,13 +213,13 @@ namespace resource_catcher_2020.model
         {
             var tn = new TreeNode(tnStr);
             var tnCount = list.Count;
-            for (int _i = 0; _i < tnCount; _i++)
+            for (int i = 0; i < tnCount; i++)
             {
-                var xn = new TreeNode(string.Format("第{0}组({1})", _i + 1, list[_i].Count));
-                list[_i].ForEach(x =>
+                var xn = new TreeNode(string.Format("第{0}组({1})", i + 1, list[i].Count));
+                list[i].ForEach(x =>
                 {
-                    var fastr = string.Format("{0}({1})", x.id, System.IO.Path.GetExtension(x.filename));
-                    var n = new TreeNode(fastr);
+                    var nodeText = string.Format("{0}({1})", x.id, System.IO.Path.GetExtension(x.filename));
+                    var n = new TreeNode(nodeText);
                     xn.Nodes.Add(n);
                 });
                 tn.Nodes.Add(xn);
