@@ -46,8 +46,8 @@ namespace resource_catcher_2020.service
                 };
 
                 string bodyStr = JsonConvert.SerializeObject(body);
-                var rr = WebDao.Post<WebNoDataResult>(url, bodyStr);
-                return rr;
+                var result = WebDao.Post<WebNoDataResult>(url, bodyStr);
+                return result;
             }
             catch (Exception ex)
             {
@@ -68,8 +68,8 @@ namespace resource_catcher_2020.service
                     id = res.id
                 };
                 string bodyStr = JsonConvert.SerializeObject(body);
-                var rr = WebDao.Post<WebNoDataResult>(url, bodyStr);
-                return rr.success;
+                var result = WebDao.Post<WebNoDataResult>(url, bodyStr);
+                return result.success;
             }
             catch (Exception ex)
             {

@@ -52,7 +52,7 @@ namespace resource_catcher_2020.service
                     HttpListenerContext httpContext = httpListener.GetContext();
                     httpContext.Response.StatusCode = 200;
 
-                    var pathque = httpContext.Request.RawUrl;
+                    var rawUrl = httpContext.Request.RawUrl;
 
                     using (System.IO.StreamWriter streamWriter = new System.IO.StreamWriter(httpContext.Response.OutputStream))
                     {
@@ -64,9 +64,9 @@ namespace resource_catcher_2020.service
 
                     var rno = "";
                     // /gaozhi/course/{rno}
-                    if (GaozhiRnoPattern.IsMatch(pathque))
+                    if (GaozhiRnoPattern.IsMatch(rawUrl))
                     {
-                        rno = GaozhiRnoPattern.Match(pathque).Groups["rno"].Value;
+                        rno = GaozhiRnoPattern.Match(rawUrl).Groups["rno"].Value;
                     }
 
 

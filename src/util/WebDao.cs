@@ -13,10 +13,10 @@ namespace resource_catcher_2020.util
                 Console.WriteLine("GET " + url);
 
                 var start = DateTime.Now;
-                var x = Guodao.Net.RESTful.Get(url);
-                T r = JsonConvert.DeserializeObject<T>(x);
+                var json = Guodao.Net.RESTful.Get(url);
+                T r = JsonConvert.DeserializeObject<T>(json);
 
-                var result = x.Length > 255 ? x.Substring(0, 255) : x;
+                var result = json.Length > 255 ? json.Substring(0, 255) : json;
                 var end = DateTime.Now;
                 var elapsed = end - start;
                 Console.WriteLine(string.Format("RESULT {0} - {1}", result, elapsed.TotalMilliseconds));
@@ -39,10 +39,10 @@ namespace resource_catcher_2020.util
                 Console.WriteLine("POST " + url);
                 Console.WriteLine("BODY " + jsonStr);
 
-                var x = Guodao.Net.RESTful.PostJson(url, jsonStr);
-                T r = JsonConvert.DeserializeObject<T>(x);
+                var json = Guodao.Net.RESTful.PostJson(url, jsonStr);
+                T r = JsonConvert.DeserializeObject<T>(json);
 
-                Console.WriteLine("RESULT " + (x.Length > 255 ? x.Substring(0, 255) : x));
+                Console.WriteLine("RESULT " + (json.Length > 255 ? json.Substring(0, 255) : json));
 
                 return r;
             }

@@ -68,7 +68,7 @@ namespace resource_catcher_2020.Tests
                 rno = Runtime.rno;
                 Flow.init();
             });
-            new WebClient().DownloadString("http://localhost:53001/gaozhi/course/" + rno);
+            new WebClient().DownloadString("http://localhost:" + Config.ListenPort + "/gaozhi/course/" + rno);
             string status = null;
             for (int i = 0; i < 50 && status != "rno=" + rno; i++)
             {
