@@ -21,7 +21,7 @@ namespace resource_catcher_2020.model
         public Action<List<string>> idColorCallback;
 
         public List<ThreeName> namesList { get; set; }
-        List<string> videoList = new List<string>() { ".mp4", ".flv", ".avi", };
+        HashSet<string> videoList = new HashSet<string>(StringComparer.OrdinalIgnoreCase) { ".mp4", ".flv", ".avi", };
         List<string> srtList = new List<string>() { ".srt", ".txt" };
         List<string> doctypeList = new List<string>() { "VI", "SU" };
         public NameStandard(List<ThreeName> namesList)
@@ -136,7 +136,7 @@ namespace resource_catcher_2020.model
                     var tSum = 0; //text的个数
                     x.ForEach(y =>
                     {
-                        string extension = System.IO.Path.GetExtension(y.filename.ToLower());
+                        string extension = System.IO.Path.GetExtension(y.filename);
                         if (videoList.Contains(extension)) vSum++;
                         else tSum++;
                     });
@@ -175,7 +175,7 @@ namespace resource_catcher_2020.model
                     if (srtSum == 1)
                     {
                         var tl = new List<ThreeName>();
-                        var video = x.FirstOrDefault(z => videoList.Contains(System.IO.Path.GetExtension(z.filename.ToLower())));
+                        var video = x.FirstOrDefault(z => videoList.Contains(System.IO.Path.GetExtension(z.filename)));
                         if (video != null) tl.Add(video);
                         var srt = x.FirstOrDefault(z => System.IO.Path.GetExtension(z.filename) == srtStr);
                         if (srt != null) tl.Add(srt);
@@ -193,8 +193,8 @@ namespace resource_catcher_2020.model
                     //排列eng.srt 在 video之上
                     dowithList.ForEach(x =>
                     {
-                        var video = x.FirstOrDefault(y => videoList.Contains(System.IO.Path.GetExtension(y.filename.ToLower())));
-                        var srt = x.FirstOrDefault(y => !videoList.Contains(System.IO.Path.GetExtension(y.filename.ToLower())));
+                        var video = x.FirstOrDefault(y => videoList.Contains(System.IO.Path.GetExtension(y.filename)));
+                        var srt = x.FirstOrDefault(y => !videoList.Contains(System.IO.Path.GetExtension(y.filename)));
                         if (video != null && srt != null)
                         {
                             srt.filename = video.filename + engSuffixStr;
