@@ -527,7 +527,6 @@ namespace resource_catcher_2020.service
                         else
                         {
                             r._status = "无";
-                            Runtime.listView.BeginInvoke(new Action(() => FormService.refresh(r)));
                         }
                     }
                     mre.Set();
